@@ -1,0 +1,4 @@
+public class GameStateManager : PersistentManager<GameStateManager>
+{
+	public WeaponConfig weaponConfiguration;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ShowOnHangarContinue : MonoBehaviour
+{
+	public void Init()
+	{
+		gameObject.SetActive(true);
+	}
+}

@@ -1,0 +1,8 @@
+public class WeaponSlot
+{
+	public enum SlotType
+	{
+		MAIN,
+		SECONDARY
+	}
+}
