@@ -24,21 +24,23 @@ public class MenuLevel : MonoBehaviour
 
 	public void Init(bool isCurrent, int index, int currentIndex)
 	{
+		int step = Step(index, currentIndex);
 		transform.localPosition = new Vector3((index - currentIndex) * _controller.config.levelOffset.x, 0f);
-		transform.localScale = _controller.config.scaleLevels[Step(index, currentIndex)];
-		_sprite.alpha = _controller.config.alphaLevels[Step(index, currentIndex)];
+		transform.localScale = _controller.config.scaleLevels[step];
+		_sprite.alpha = _controller.config.alphaLevels[step];
 		SetHover(isCurrent && _controller.Selected);
 	}
 
 	public void Slide(bool isCurrent, int index, int currentIndex)
 	{
+		int step = Step(index, currentIndex);
 		Sequence s = new Sequence();
 		s.Insert(0, HOTween.To(transform, _controller.config.tweenersTime, new TweenParms()
 			.Prop("localPosition", new Vector3((index - currentIndex) * _controller.config.levelOffset.x, 0f))
-			.Prop("localScale", _controller.config.scaleLevels[Step(index, currentIndex)])
+			.Prop("localScale", _controller.config.scaleLevels[step])
 			.Ease(EaseType.EaseInCubic)));
 		s.Insert(0, HOTween.To(_sprite, _controller.config.tweenersTime, new TweenParms()
-			.Prop("alpha", _controller.config.alphaLevels[Step(index, currentIndex)])
+			.Prop("alpha", _controller.config.alphaLevels[step])
 			.Ease(EaseType.EaseInCubic)));
 		s.Play();
 		SetHover(isCurrent && _controller.Selected);
