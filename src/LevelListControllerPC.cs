@@ -200,8 +200,8 @@ public class LevelListControllerPC : MonoBehaviour
 				{
 					level.Initialize(i, this);
 					_levels.Add(level);
+					level.transform.parent = levelsRoot;
 				}
-				level.transform.parent = levelsRoot;
 			}
 			_tilesInitialized = true;
 		}

@@ -89,6 +89,8 @@ public class NewHangarController : MonoBehaviour
 	
 	public void SetWeaponSlotType(WeaponSlot.SlotType weaponSlotType){
 		SetCurrentSlot(weaponSlotType);
+		_currentWeapons = GameStateManager.Instance.weaponConfiguration.
+					GetDefinitionsBySlot (weaponSlotType);
 		_page = CalculateCurrentPage();
 	}
 	

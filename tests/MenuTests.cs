@@ -104,6 +104,8 @@ public class MenuTests
 		scene.loadoutButtons["MAIN"].SendMessage("OnSelect", true);
 		Assert.Equal(WeaponSlot.SlotType.MAIN, scene.hangar.CurrentMenuSlotType);
 		Assert.Contains("SECONDARY page 3 of 3, hovered: Mines", Run(scene, "select 3 SECONDARY"));
+		scene.hangar.SetWeaponSlotType(WeaponSlot.SlotType.MAIN);
+		Assert.Equal(0, scene.hangar.Page);
 	}
 
 	[Fact]
