@@ -84,7 +84,7 @@ public class NewHangarController : MonoBehaviour
 		_currentWeaponSlotType = slotType;
 		_currentSlot = slots.Find(delegate(HangarWeaponSlot x) {
 					return x.slotType == slotType;
-				}) as HangarWeaponSlot;
+				});
 	}
 	
 	public void SetWeaponSlotType(WeaponSlot.SlotType weaponSlotType){
